@@ -33,7 +33,7 @@ namespace GetArgsApp
             {
                 // The error is logged and then rethrown, so the launcher still exits with the
                 // failure.
-                PDFPrint.LogHelper.WriteLog(ex.Message, ex);
+                PDFPrint.LogHelper.WriteLog(ex.Message, ex, PDFPrint.LogHelper.LogType.ERROR);
                 throw;
             }
         }
