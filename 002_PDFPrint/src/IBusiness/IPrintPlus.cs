@@ -95,7 +95,7 @@ namespace PDFPrint.IBusiness
                 btn.Tag = false;
                 btn.ForeColor = System.Drawing.Color.Red;
                 btn.Text = "打印插件已关闭";
-                btn.ToolTipText = "当前状态为已启动,点击后状态变为:启动";
+                btn.ToolTipText = "当前状态为已关闭,点击后状态变为:启动";
                 _autoPrint = false;
             }
             //调用打印
