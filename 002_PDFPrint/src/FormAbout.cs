@@ -15,15 +15,15 @@ namespace PDFPrint
     public partial class FormAbout : Form
     {
         /// <summary>
-        /// Runs once per application domain. Versionstr stays empty when update.xml or its
+        /// Runs once per application domain. Versionstr stays empty when Update.xml or its
         /// ReleaseVersion element is missing, and the designer label "1.0" is then kept.
         /// </summary>
         static FormAbout()
         {
             Versionstr = string.Empty;
-            if (File.Exists(Application.StartupPath + "\\update.xml"))
+            if (File.Exists(Application.StartupPath + "\\Update.xml"))
             {
-                var edoc = XElement.Load(Application.StartupPath + "\\update.xml");
+                var edoc = XElement.Load(Application.StartupPath + "\\Update.xml");
                 var item = edoc.Element("ReleaseVersion");
                 if (item != null)
                     Versionstr = item.Value;
