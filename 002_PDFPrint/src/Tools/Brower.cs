@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace PDFPrint.Tools
@@ -5,11 +6,18 @@ namespace PDFPrint.Tools
     public static class Brower
     {
         /// <summary>
-        /// 用默认浏览器打开网址
+        /// 用默认浏览器打开网址；Mono下由xdg-open打开，它的Process.Start不打开网址
         /// </summary>
         public static void OpenDefaultBrowserUrl(string url)
         {
-            Process.Start(url);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", url);
+            }
+            else
+            {
+                Process.Start(url);
+            }
         }
     }
 }
