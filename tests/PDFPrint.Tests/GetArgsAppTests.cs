@@ -18,12 +18,13 @@ namespace PDFPrint.Tests
             // An empty registry of this test's own, so no localPrint key is found.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
 
+            int logged = File.Exists(LogFile) ? Ui.ReadShared(LogFile).Length : 0;
             var main = typeof(GetArgsApp.ThreadText).Assembly.EntryPoint;
             var thrown = Assert.Throws<TargetInvocationException>(() => main.Invoke(null, new object[] { new[] { "localprint://http://127.0.0.1:1/a.pdf" } }));
 
             Assert.IsType<NullReferenceException>(thrown.InnerException);
-            Assert.Contains("ERROR", Ui.ReadShared(LogFile));
-            Assert.Contains("System.NullReferenceException: " + thrown.InnerException.Message, Ui.ReadShared(LogFile));
+            string message = Regex.Escape(thrown.InnerException.Message);
+            Assert.Matches("ERROR +PDFPrint.LogHelper - " + message + "\r?\nSystem.NullReferenceException: " + message, Ui.ReadShared(LogFile).Substring(logged));
         }
 
         [Fact]
