@@ -36,7 +36,7 @@ namespace PDFPrint.Tests
             {
                 var about = FormAbout.GetInstall();
                 about.Show();
-                var check = (Button)Ui.Find<Button>(about, "BtnUpdate");
+                var check = Ui.Find<Button>(about, "BtnUpdate");
 
                 Assert.Equal("更新提示", Ui.AnswerMessageBox(check.PerformClick));
 
