@@ -93,7 +93,15 @@ namespace PDFPrint
             if (updateUrl == null) return;
             WebRequest webRequest = WebRequest.Create(updateUrl);
             WebResponse webResponse = null; ;           
-            webResponse = webRequest.GetResponse();
+            try
+            {
+                webResponse = webRequest.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                MessageBox.Show("检查更新失败:" + ex.Message);
+                return;
+            }
             using (StreamReader sr = new StreamReader(webResponse.GetResponseStream()))
             {
                 XElement releadedoc = XElement.Load(sr);

@@ -31,7 +31,7 @@ namespace PDFPrint.Tests
         {
             var update = XElement.Load(Shipped);
             string served = "9.9";
-            using (new LocalServer(new Uri(update.Element("ReleaseURL").Value).Port, p => Encoding.UTF8.GetBytes(
+            using (var server = new LocalServer(new Uri(update.Element("ReleaseURL").Value).Port, p => Encoding.UTF8.GetBytes(
                 "<Release><ReleaseVersion>" + served + "</ReleaseVersion><ReleaseDate>2026-12-13</ReleaseDate><UpdateDes>test</UpdateDes></Release>")))
             {
                 var about = FormAbout.GetInstall();
@@ -41,6 +41,10 @@ namespace PDFPrint.Tests
                 Assert.Equal("更新提示", Ui.AnswerMessageBox(check.PerformClick));
 
                 served = update.Element("ReleaseVersion").Value;
+                Assert.NotEqual("更新提示", Ui.AnswerMessageBox(check.PerformClick));
+
+                // With the update server down the check answers with a message box.
+                server.Dispose();
                 Assert.NotEqual("更新提示", Ui.AnswerMessageBox(check.PerformClick));
                 about.Close();
             }
