@@ -111,7 +111,7 @@ namespace GetArgsApp
                 MyProcess = Process.Start(si);
                 // MainWindowHandle is read right after the process starts, before it may have
                 // created a window, so the handle can be zero and this message can go nowhere; the
-                // send below reads the handle again.
+                // send below waits for the window and reads the handle again.
                 IntPtr ptr = MyProcess.MainWindowHandle;
                 byte[] sarr = System.Text.Encoding.Default.GetBytes(jsonObj);
                 int len = sarr.Length;
@@ -129,6 +129,8 @@ namespace GetArgsApp
             if (MyProcess != null)
             {
                 Console.WriteLine(MyProcess.StartInfo);
+                // A program just started has its window once its message loop is idle.
+                MyProcess.WaitForInputIdle();
                 IntPtr ptr = MyProcess.MainWindowHandle;
                 byte[] sarr = System.Text.Encoding.Default.GetBytes(jsonObj);
                 int len = sarr.Length;
