@@ -22,6 +22,7 @@ namespace PDFPrint
             long startPosition = 0;
             //文件流 
             FileStream writeStream = null;
+            Stream readStream = null;
 
             //获取文件的总共大小 
             long remoteFileLength = 0;
@@ -83,7 +84,7 @@ namespace PDFPrint
                     myRequest.AddRange((int)startPosition);//设置Range值 
                 }
                 //向服务器请求,获得服务器的回应数据流 
-                Stream readStream = myRequest.GetResponse().GetResponseStream();
+                readStream = myRequest.GetResponse().GetResponseStream();
                 byte[] btArray = new byte[512];
                 int contentSize = readStream.Read(btArray, 0, btArray.Length);
                 long currPostion = startPosition;
@@ -127,8 +128,13 @@ namespace PDFPrint
             }
             finally
             {
-                // The file is closed even on failure, leaving whatever was written so far on disk.
+                // The file and the response are closed even on failure, leaving whatever was
+                // written so far on disk.
                 writeStream.Close();
+                if (readStream != null)
+                {
+                    readStream.Close();
+                }
             }
             return flag;
         }

@@ -18,8 +18,10 @@ namespace PDFPrint
             string configPath = Assembly.GetExecutingAssembly().GetName().Name + ".log4net.config";
             // The resource name is the assembly name plus ".log4net.config", so the config file
             // must be embedded under exactly that name or no stream is found.
-            Stream configFile = Assembly.GetExecutingAssembly().GetManifestResourceStream(configPath);
-            XmlConfigurator.Configure(configFile);
+            using (Stream configFile = Assembly.GetExecutingAssembly().GetManifestResourceStream(configPath))
+            {
+                XmlConfigurator.Configure(configFile);
+            }
         }
 
         /// <summary>

@@ -122,8 +122,14 @@ namespace PDFPrint.Business
 
                         // Unlike the threaded variant, there is no empty-printer check; a null
                         // name is passed through to the printer settings.
-                        pdfFile.Print(settings);
-                        pdfFile.Dispose();
+                        try
+                        {
+                            pdfFile.Print(settings);
+                        }
+                        finally
+                        {
+                            pdfFile.Dispose();
+                        }
                     }
                     _loghelper.LogSuccess(args.Url + "下载成功");
 

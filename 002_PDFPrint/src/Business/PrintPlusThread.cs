@@ -151,12 +151,17 @@ namespace PDFPrint.Business
                             settings.AutoRotate = true;
                             // With no printer chosen, the job is skipped silently but still logged
                             // as downloaded.
-                            if (!string.IsNullOrEmpty(setting.PrinterName))
+                            try
                             {
-                                pdfFile.Print(settings);
+                                if (!string.IsNullOrEmpty(setting.PrinterName))
+                                {
+                                    pdfFile.Print(settings);
+                                }
                             }
-                            // Skipped if Print throws, leaving the file open until collected.
-                            pdfFile.Dispose();
+                            finally
+                            {
+                                pdfFile.Dispose();
+                            }
                         }
                     }
                     _loghelper.LogSuccess(args.Url + "下载成功");
