@@ -9,13 +9,13 @@ namespace PDFPrint
 {
     /// <summary>
     /// Downloads a remote file over HTTP into a local file, opening the target under a process-wide
-    /// lock.
+    /// lock. localfile is set to the file that was written.
     /// </summary>
     public class HttpDldFile
     {
         private static object _lockobj = new object();
 
-        public bool Download(string url, string localfile)
+        public bool Download(string url, ref string localfile)
         {
             bool flag = false;
             //开始位置 
@@ -50,9 +50,10 @@ namespace PDFPrint
                 {
                     Random r = new Random();
                     var x = r.Next(1, 999);
-                    // An existing localfile is never overwritten; the data goes to temp instead.
-                    // The name uses the 12-hour clock plus 1 to 998, so 03:15:42 with 57 gives
-                    // "03_15_4257.pdf". If that name is taken, a hyphen-free GUID is appended.
+                    // An existing localfile is never overwritten; the data goes to temp instead,
+                    // and localfile is set to that name. The name uses the 12-hour clock plus 1 to
+                    // 998, so 03:15:42 with 57 gives "03_15_4257.pdf". If that name is taken, a
+                    // hyphen-free GUID is appended.
                     var uri = Application.StartupPath + "/temp/" + DateTime.Now.ToString("hh_mm_ss") + x + ".pdf";                   
                     if (System.IO.File.Exists(uri))
                     {
@@ -65,6 +66,7 @@ namespace PDFPrint
                         writeStream = new FileStream(uri, System.IO.FileMode.Create);
                         startPosition = 0;
                     }
+                    localfile = uri;
                 }
                 else
                 {

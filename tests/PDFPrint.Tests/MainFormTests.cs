@@ -76,6 +76,8 @@ namespace PDFPrint.Tests
                 var rows = Ui.Find<ListView>(form, "listFiles").Items;
                 Ui.Find<ComboBox>(form, "comInvoicePrinter").SelectedItem = "PDF";
                 Ui.Find<NumericUpDown>(form, "comInvoiceNumber").Value = 2;
+                // A file left where the first job downloads to is not what gets printed.
+                File.WriteAllText(Path.Combine(Application.StartupPath, "temp", "file_0.pdf"), "stale");
                 SetAutoPrint(form, true);
 
                 Ui.SendCopyData(form, "localprint://" + server.Prefix + "invoice.pdf");

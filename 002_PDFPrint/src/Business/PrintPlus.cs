@@ -69,7 +69,7 @@ namespace PDFPrint.Business
 
 
                 #region 下载文件到本地并打印
-                if (df.Download(args.Url, args.filename))
+                if (df.Download(args.Url, ref args.filename))
                 {
                     if (_formView.InvokeRequired)
                     {

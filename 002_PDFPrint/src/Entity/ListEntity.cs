@@ -22,6 +22,6 @@ namespace PDFPrint.Entity
             set;
         }
 
-        public string filename { get; set; }
+        public string filename;
     }
 }
