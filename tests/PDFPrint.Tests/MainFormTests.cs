@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using PDFPrint.Entity;
 using PDFPrint.IBusiness;
@@ -81,6 +82,9 @@ namespace PDFPrint.Tests
                 SetAutoPrint(form, true);
 
                 Ui.SendCopyData(form, "localprint://" + server.Prefix + "invoice.pdf");
+                // A manual print before the queued job has started does not print the row again.
+                Ui.Button(form, "btnPrint").PerformClick();
+                Thread.Sleep(500);
                 Ui.WaitFor(() => rows[0].ForeColor == Color.Green && Printed().Length > before.Length
                     && File.ReadAllText(Printed().Except(before).Single(), Latin1).EndsWith("%%EOF\n"));
                 var job = File.ReadAllText(Printed().Except(before).Single(), Latin1);

@@ -23,8 +23,8 @@ namespace PDFPrint.Business
         { }
 
         /// <summary>
-        /// Queues each uncoloured row to the thread pool; colour is the only marker of whether a
-        /// row has been handled.
+        /// Marks each uncoloured row yellow and queues it to the thread pool; colour is the only
+        /// marker of whether a row has been handled.
         /// </summary>
         public override void IfAutoPrintExecute()
         {
@@ -40,6 +40,8 @@ namespace PDFPrint.Business
                     }
                     else
                     {
+                        // Marked here, on the UI thread, so a run before the worker starts skips it.
+                        item.ForeColor = System.Drawing.Color.Yellow;
                         var obj = new ListEntity()
                         {
                             IsTemplate = item.SubItems[1].Text == "面单",
@@ -70,9 +72,8 @@ namespace PDFPrint.Business
             { return; }
             try
             {
-                // Re-check inside the worker; the rows a duplicate queue would reach are already
-                // yellow or further along.
-                if (args.Itemobj.ForeColor == System.Drawing.Color.Yellow || args.Itemobj.ForeColor == System.Drawing.Color.Green || args.Itemobj.ForeColor == System.Drawing.Color.Red)
+                // Re-check inside the worker; the row was marked yellow when it was queued.
+                if (args.Itemobj.ForeColor == System.Drawing.Color.Green || args.Itemobj.ForeColor == System.Drawing.Color.Red)
                 {
                     return;
                 }
@@ -208,6 +209,7 @@ namespace PDFPrint.Business
                 }
                 else
                 {
+                    item.ForeColor = System.Drawing.Color.Yellow;
                     obj = new ListEntity()
                     {
                         IsTemplate = item.SubItems[1].Text == "面单",
