@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -77,6 +78,9 @@ namespace PDFPrint.Tests
                 var rows = Ui.Find<ListView>(form, "listFiles").Items;
                 Ui.Find<ComboBox>(form, "comInvoicePrinter").SelectedItem = "PDF";
                 Ui.Find<NumericUpDown>(form, "comInvoiceNumber").Value = 2;
+                // The invoice page setup's paper, as its dialog would set it.
+                var invoiceSetup = (PageSetupDialog)typeof(MainForm).GetField("pageSetupInvoice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                invoiceSetup.PageSettings.PaperSize = invoiceSetup.PrinterSettings.PaperSizes.Cast<PaperSize>().Single(s => s.PaperName == "A5");
                 // A file left where the first job downloads to is not what gets printed.
                 File.WriteAllText(Path.Combine(Application.StartupPath, "temp", "file_0.pdf"), "stale");
                 SetAutoPrint(form, true);
@@ -89,6 +93,7 @@ namespace PDFPrint.Tests
                     && File.ReadAllText(Printed().Except(before).Single(), Latin1).EndsWith("%%EOF\n"));
                 var job = File.ReadAllText(Printed().Except(before).Single(), Latin1);
                 Assert.Equal(4, Regex.Matches(job, @"/Type\s*/Page(?!s)").Count);
+                Assert.Equal(4, Regex.Matches(job, @"/MediaBox\s*\[0 0 420 594\]").Count);
 
                 Ui.SendCopyData(form, "localprint://" + server.Prefix + "missing.pdf");
                 Ui.WaitFor(() => rows[1].ForeColor == Color.Red);

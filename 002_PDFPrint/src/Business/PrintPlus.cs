@@ -111,8 +111,7 @@ namespace PDFPrint.Business
                         }
                         //直接打印到打印机，不保存到本地
                         setting.PrintToFile = false;
-                        // Uses the label dialog's paper size even for invoices.
-                        settings.PaperSize = _TepmatepageSetup.PageSettings.PaperSize;
+                        settings.PaperSize = (args.IsTemplate ? _TepmatepageSetup : _InvoicepageSetup1).PageSettings.PaperSize;
                         settings.PageScaling = PageScaling.RealSize;
                         settings.PrinterSettings.Copies = (short)printnum;
                         //拷贝可对其

@@ -144,6 +144,7 @@ namespace PDFPrint.Business
                             }
                             //直接打印到打印机，不保存到本地
                             setting.PrintToFile = false;
+                            settings.PaperSize = (args.IsTemplate ? _TepmatepageSetup : _InvoicepageSetup1).PageSettings.PaperSize;
                             settings.PageScaling = PageScaling.RealSize;
                             settings.PrinterSettings.Copies = (short)printnum;
                             //拷贝可对其
