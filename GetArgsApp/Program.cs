@@ -23,7 +23,7 @@ namespace GetArgsApp
             try
             {
                 ThreadText txt = new ThreadText();
-                txt.Exceute(args);
+                txt.Execute(args);
 
                 // The short pause before exiting gives the message time to be delivered.
                 System.Threading.Thread.Sleep(100);
@@ -73,7 +73,7 @@ namespace GetArgsApp
         {
 
         }
-        public void Exceute(object argso)
+        public void Execute(object argso)
         {
             string[] args = argso as string[];
             string jsonObj = string.Empty;

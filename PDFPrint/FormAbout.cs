@@ -40,12 +40,12 @@ namespace PDFPrint
 
         private void linkSite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Brower.OpenDefaultBrowserUrl(_linkurl);
+            Browser.OpenDefaultBrowserUrl(_linkurl);
         }
 
         private void btnLinkToSite_Click(object sender, EventArgs e)
         {
-            Brower.OpenDefaultBrowserUrl(_linkurl);
+            Browser.OpenDefaultBrowserUrl(_linkurl);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -69,7 +69,7 @@ namespace PDFPrint
         /// Hands out a single live window. A closed form is disposed, so the next call builds a
         /// fresh instance.
         /// </summary>
-        public static FormAbout GetInstall()
+        public static FormAbout GetInstance()
         {
             if (_about == null || _about.IsDisposed)
             {
@@ -85,10 +85,10 @@ namespace PDFPrint
         private void BtnUpdate_Click(object sender, EventArgs e)
         {
             var doc = XElement.Load(updateconfig);
-            var ispefix = doc.Element("prefix");
+            var prefixele = doc.Element("prefix");
             // The prefix element is optional. When present, it is prepended to ReleaseURL.
-            if(ispefix!=null)
-                prefix = ispefix.Value;
+            if(prefixele!=null)
+                prefix = prefixele.Value;
             string updateUrl = prefix + doc.Element("ReleaseURL").Value; 
             if (updateUrl == null) return;
             WebRequest webRequest = WebRequest.Create(updateUrl);
@@ -104,9 +104,9 @@ namespace PDFPrint
             }
             using (StreamReader sr = new StreamReader(webResponse.GetResponseStream()))
             {
-                XElement releadedoc = XElement.Load(sr);
+                XElement releasedoc = XElement.Load(sr);
                 var localver = doc.Element("ReleaseVersion");
-                var updatever = releadedoc.Element("ReleaseVersion");
+                var updatever = releasedoc.Element("ReleaseVersion");
                 if (localver == null || updatever==null)
                 {
                     MessageBox.Show("数据丢失");
@@ -118,9 +118,9 @@ namespace PDFPrint
                 {
                     var result = MessageBox.Show(string.Format("当前版本:{0} 最新版本:{1} 发布时间:{2} \r\n{3}",
                         doc.Element("ReleaseVersion").Value,
-                        releadedoc.Element("ReleaseVersion").Value,
-                        releadedoc.Element("ReleaseDate").Value,
-                        releadedoc.Element("UpdateDes").Value), "更新提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                        releasedoc.Element("ReleaseVersion").Value,
+                        releasedoc.Element("ReleaseDate").Value,
+                        releasedoc.Element("UpdateDes").Value), "更新提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         //更新 逻辑 打开更新页面执行更新 关闭本身

@@ -89,18 +89,18 @@ namespace PDFPrint
                 readStream = myRequest.GetResponse().GetResponseStream();
                 byte[] btArray = new byte[512];
                 int contentSize = readStream.Read(btArray, 0, btArray.Length);
-                long currPostion = startPosition;
+                long currPosition = startPosition;
                 int currPercent = 0;
 
                 while (contentSize > 0)
                 {
-                    currPostion += contentSize;
+                    currPosition += contentSize;
 
                     if (remoteFileLength > 0)
                     {
                         // Skipped when the length is unknown. For example, 256 of 1024 bytes gives
                         // 25.
-                        currPercent = (int)((currPostion * 100) / remoteFileLength);
+                        currPercent = (int)((currPosition * 100) / remoteFileLength);
                     }
                     writeStream.Write(btArray, 0, contentSize);
                     contentSize = readStream.Read(btArray, 0, btArray.Length);

@@ -87,7 +87,7 @@ namespace PDFPrint
 
         private void btnAbout_Click(object sender, EventArgs e)
         {
-            FormAbout.GetInstall().Show();
+            FormAbout.GetInstance().Show();
         }
 
         private void comTemplatePrinter_SelectedIndexChanged(object sender, EventArgs e)

@@ -91,7 +91,7 @@ namespace PDFPrint.Business
                     }
                     else
                     {
-                        printnum = _PrintTepmateNumber;
+                        printnum = _PrintTemplateNumber;
                     }
 
                     //打印PDF文件
@@ -103,7 +103,7 @@ namespace PDFPrint.Business
                         PDFPrintSettings settings = new PDFPrintSettings(setting);
                         if (args.IsTemplate)
                         {
-                            setting.PrinterName = PrintTepmateName;
+                            setting.PrinterName = PrintTemplateName;
                         }
                         else
                         {
@@ -111,7 +111,7 @@ namespace PDFPrint.Business
                         }
                         //直接打印到打印机，不保存到本地
                         setting.PrintToFile = false;
-                        settings.PaperSize = (args.IsTemplate ? _TepmatepageSetup : _InvoicepageSetup1).PageSettings.PaperSize;
+                        settings.PaperSize = (args.IsTemplate ? _TemplatepageSetup : _InvoicepageSetup).PageSettings.PaperSize;
                         settings.PageScaling = PageScaling.RealSize;
                         settings.PrinterSettings.Copies = (short)printnum;
                         //拷贝可对其

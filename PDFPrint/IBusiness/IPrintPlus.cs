@@ -19,22 +19,22 @@ namespace PDFPrint.IBusiness
 
         protected ToolStripButton _btnAuto;
 
-        protected PageSetupDialog _TepmatepageSetup;
+        protected PageSetupDialog _TemplatepageSetup;
 
         /// <summary>
         /// 发票时的页面纬度
         /// </summary>
-        protected PageSetupDialog _InvoicepageSetup1;
+        protected PageSetupDialog _InvoicepageSetup;
 
         public WriteLog _loghelper;
 
         protected string path = string.Empty;
 
-        protected static string PrintTepmateName;
+        protected static string PrintTemplateName;
 
         protected static string PrintinvoiceName = string.Empty;
 
-        protected static int _PrintTepmateNumber;
+        protected static int _PrintTemplateNumber;
 
         protected static int _PrintinvoiceNumber = 1;
 
@@ -50,14 +50,14 @@ namespace PDFPrint.IBusiness
         public IPrintPlus(MainForm form, ListView formView, ToolStripButton btnauto, PageSetupDialog template, RichTextBox richText, PageSetupDialog invoice)
         {
             _mainform = form;
-            _TepmatepageSetup = template;
-            _TepmatepageSetup.Document = new PrintDocument();
+            _TemplatepageSetup = template;
+            _TemplatepageSetup.Document = new PrintDocument();
             _formView = formView;
             _btnAuto = btnauto;
             _loghelper = new WriteLog(richText);
             path = Application.StartupPath + "\\temp\\";
-            _InvoicepageSetup1 = invoice;
-            _InvoicepageSetup1.Document = new PrintDocument();
+            _InvoicepageSetup = invoice;
+            _InvoicepageSetup.Document = new PrintDocument();
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -204,7 +204,7 @@ namespace PDFPrint.IBusiness
             switch (type)
             {
                 case PDFPrint.Entity.TemplateType.面单:
-                    _PrintTepmateNumber = Convert.ToInt32(printNumber);
+                    _PrintTemplateNumber = Convert.ToInt32(printNumber);
                     break;
                 case PDFPrint.Entity.TemplateType.发票:
                     _PrintinvoiceNumber = Convert.ToInt32(printNumber);
@@ -304,12 +304,12 @@ namespace PDFPrint.IBusiness
                 switch (type)
                 {
                     case PDFPrint.Entity.TemplateType.面单:
-                        IPrintPlus.PrintTepmateName = printerName;
-                        _TepmatepageSetup.PrinterSettings.PrinterName = printerName;
+                        IPrintPlus.PrintTemplateName = printerName;
+                        _TemplatepageSetup.PrinterSettings.PrinterName = printerName;
                         break;
                     case PDFPrint.Entity.TemplateType.发票:
                         IPrintPlus.PrintinvoiceName = printerName;
-                        _InvoicepageSetup1.PrinterSettings.PrinterName = printerName;
+                        _InvoicepageSetup.PrinterSettings.PrinterName = printerName;
                         break;
                 }
             }

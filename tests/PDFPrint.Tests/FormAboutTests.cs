@@ -20,7 +20,7 @@ namespace PDFPrint.Tests
         [Fact]
         public void AboutShowsTheVersionFromUpdateXml()
         {
-            var about = FormAbout.GetInstall();
+            var about = FormAbout.GetInstance();
             about.Show();
             Assert.Equal(XElement.Load(Shipped).Element("ReleaseVersion").Value, Ui.Find<Label>(about, "LblVersion").Text);
             about.Close();
@@ -34,7 +34,7 @@ namespace PDFPrint.Tests
             using (var server = new LocalServer(new Uri(update.Element("ReleaseURL").Value).Port, p => Encoding.UTF8.GetBytes(
                 "<Release><ReleaseVersion>" + served + "</ReleaseVersion><ReleaseDate>2026-12-13</ReleaseDate><UpdateDes>test</UpdateDes></Release>")))
             {
-                var about = FormAbout.GetInstall();
+                var about = FormAbout.GetInstance();
                 about.Show();
                 var check = Ui.Find<Button>(about, "BtnUpdate");
 

@@ -3,7 +3,7 @@ using System.Diagnostics;
 
 namespace PDFPrint.Tools
 {
-    public static class Brower
+    public static class Browser
     {
         /// <summary>
         /// 用默认浏览器打开网址；Mono下由xdg-open打开，它的Process.Start不打开网址
