@@ -76,22 +76,22 @@ namespace GetArgsApp
         public void Execute(object argso)
         {
             string[] args = argso as string[];
-            string jsonObj = string.Empty;
+            string link = string.Empty;
             // With no arguments an empty string is still sent, so the receiver must handle an
             // empty job.
             if (args.Length > 0)
             {
-                jsonObj = args.FirstOrDefault();
+                link = args.FirstOrDefault();
             }
-            Process[] FrmMain;
-            FrmMain = Process.GetProcessesByName("PDFPrint"); //Process类的应用，必须引用System.Diagnostics
+            Process[] processes;
+            processes = Process.GetProcessesByName("PDFPrint"); //Process类的应用，必须引用System.Diagnostics
             Process MyProcess = null;
             bool IsFindIt = false;
 
-            if (FrmMain.Length > 0)
+            if (processes.Length > 0)
             {
                 // Only the first process named PDFPrint gets the job; any others are ignored.
-                foreach (Process p in FrmMain)
+                foreach (Process p in processes)
                 {
                     MyProcess = p;
                     IsFindIt = true;
@@ -101,19 +101,19 @@ namespace GetArgsApp
 
             if (!IsFindIt)
             {
-                RegistryKey sshkey;
-                RegistryKey styleKey = Registry.ClassesRoot;
+                RegistryKey localPrintKey;
+                RegistryKey classesRoot = Registry.ClassesRoot;
                 // OpenSubKey and GetValue return null when the key or value is absent, which
                 // throws here and reaches the handler in Main.
-                sshkey = styleKey.OpenSubKey("localPrint");
-                var BaseExcute = sshkey.GetValue("BaseExcute").ToString();
+                localPrintKey = classesRoot.OpenSubKey("localPrint");
+                var BaseExcute = localPrintKey.GetValue("BaseExcute").ToString();
                 ProcessStartInfo si = new ProcessStartInfo(BaseExcute);
                 MyProcess = Process.Start(si);
                 // MainWindowHandle is read right after the process starts, before it may have
                 // created a window, so the handle can be zero and this message can go nowhere; the
                 // send below waits for the window and reads the handle again.
                 IntPtr ptr = MyProcess.MainWindowHandle;
-                byte[] sarr = System.Text.Encoding.Default.GetBytes(jsonObj);
+                byte[] sarr = System.Text.Encoding.Default.GetBytes(link);
                 int len = sarr.Length;
                 COPYDATASTRUCT cds;
                 cds.dwData = (IntPtr)0;
@@ -121,7 +121,7 @@ namespace GetArgsApp
                 // encodes to 20 bytes is sent as 21; Default is the ANSI code page, the same one
                 // LPStr uses, so both sides agree on the length.
                 cds.cbData = len + 1;
-                cds.lpData = jsonObj;
+                cds.lpData = link;
                 SendMessage(ptr.ToInt32(), WM_COPYDATA, 0, ref cds);
             }
 
@@ -132,12 +132,12 @@ namespace GetArgsApp
                 // A program just started has its window once its message loop is idle.
                 MyProcess.WaitForInputIdle();
                 IntPtr ptr = MyProcess.MainWindowHandle;
-                byte[] sarr = System.Text.Encoding.Default.GetBytes(jsonObj);
+                byte[] sarr = System.Text.Encoding.Default.GetBytes(link);
                 int len = sarr.Length;
                 COPYDATASTRUCT cds;
                 cds.dwData = (IntPtr)0;
                 cds.cbData = len + 1;
-                cds.lpData = jsonObj;
+                cds.lpData = link;
                 SendMessage(ptr.ToInt32(), WM_COPYDATA, 0, ref cds);
             }
         }
