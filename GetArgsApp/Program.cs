@@ -7,10 +7,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using System.Diagnostics;
-using System.Runtime.InteropServices;
-using System.Threading;
-using System.Text;
 using Microsoft.Win32;
 
 
@@ -116,7 +112,7 @@ namespace GetArgsApp
                 byte[] sarr = System.Text.Encoding.Default.GetBytes(link);
                 int len = sarr.Length;
                 COPYDATASTRUCT cds;
-                cds.dwData = (IntPtr)0;
+                cds.dwData = IntPtr.Zero;
                 // cbData counts the terminating null that LPStr marshalling appends, so a job that
                 // encodes to 20 bytes is sent as 21; Default is the ANSI code page, the same one
                 // LPStr uses, so both sides agree on the length.
@@ -135,7 +131,7 @@ namespace GetArgsApp
                 byte[] sarr = System.Text.Encoding.Default.GetBytes(link);
                 int len = sarr.Length;
                 COPYDATASTRUCT cds;
-                cds.dwData = (IntPtr)0;
+                cds.dwData = IntPtr.Zero;
                 cds.cbData = len + 1;
                 cds.lpData = link;
                 SendMessage(ptr.ToInt32(), WM_COPYDATA, 0, ref cds);

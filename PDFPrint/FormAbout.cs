@@ -92,7 +92,7 @@ namespace PDFPrint
             string updateUrl = prefix + doc.Element("ReleaseURL").Value; 
             if (updateUrl == null) return;
             WebRequest webRequest = WebRequest.Create(updateUrl);
-            WebResponse webResponse = null; ;           
+            WebResponse webResponse = null;
             try
             {
                 webResponse = webRequest.GetResponse();

@@ -83,7 +83,7 @@ namespace PDFPrint
                 // whole file is fetched.
                 if (startPosition > 0)
                 {
-                    myRequest.AddRange((int)startPosition);//设置Range值 
+                    myRequest.AddRange(startPosition);//设置Range值 
                 }
                 //向服务器请求,获得服务器的回应数据流 
                 readStream = myRequest.GetResponse().GetResponseStream();
