@@ -105,7 +105,6 @@ namespace PDFPrint
                     writeStream.Write(btArray, 0, contentSize);
                     contentSize = readStream.Read(btArray, 0, btArray.Length);
                 }
-                readStream.Close();
                 flag = true;
             }
             catch (WebException ex)
