@@ -81,18 +81,6 @@ namespace PDFPrint.Business
                 #region  下载文件，并标记线程状态
 
                 _loghelper.LogMessage("文件" + args.filename + "下载开始");
-                if (_formView.InvokeRequired)
-                {
-                    // Colour changes on the row must run on the UI thread.
-                    _formView.Invoke(new Action(() =>
-                    {
-                        args.Itemobj.ForeColor = System.Drawing.Color.Yellow;
-                    }));
-                }
-                else
-                {
-                    args.Itemobj.ForeColor = System.Drawing.Color.Yellow;
-                }
                 #endregion
 
 
